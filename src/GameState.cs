@@ -28,7 +28,7 @@ public class GameState : MonoBehaviour {
 	IEnumerator LoginPlayServices(){
 		yield return new WaitForFixedUpdate();
 		if(!Social.localUser.authenticated){
-			
+			Social.localUser.Authenticate(success => { if (success) Social.LoadAchievements(OnLoadAC); });
 		}
 	}
 	

@@ -17,7 +17,7 @@ public class ServerCallHandler : MonoBehaviour
     {
         get
         {
-                return _CONTROLLER_URL_LIVE;
+                return Environment.GetEnvironmentVariable("GAME_SERVER_URL") ?? _CONTROLLER_URL_LIVE;
         }
     }
 
@@ -149,6 +149,46 @@ public class ServerCallHandler : MonoBehaviour
     #region Leaderboard
     public static void LoadLeaderboard(MonoBehaviour obj, int leaderboardType, Action<ServerConstants.ResponceStatusCodes, string, LeaderBoard, List<LeaderBoardNewsBo>> leaderboardLoadedStatusCallback)
     {
+        string jSONObj = ServerConstants.GetJSONFromObject(RequestBuilder.GetLeaderboardRequestObject(leaderboardType));
+
+        ServerCallHandler.SendCallToServer(obj, ServerCallHandler.CONTROLLER_URL, jSONObj, (success, responce) =>
+        {
+            if (success)
+            {
+                try
+                {
+                    PrintMessageInLog("Done_LoadLeaderboard: " + responce);
+                    FinalServerResponse tResponse = ServerConstants.GetValueFromJSON<FinalServerResponse>(responce);
+
+                    PrintMessageInLog("ResponseStatus: " + tResponse.ServerResponse.Response[ServerConstants.keyResponseStatus]);
+                    var status = ServerConstants.GetValueFromJSON<ResponseStatus>(tResponse.ServerResponse.Response[ServerConstants.keyResponseStatus]);
+
+                    const ServerConstants.ResponceStatusCodes statusCode = ServerConstants.ResponceStatusCodes.Success;
+                    if (status.info.ContainsKey((int)statusCode))
+                    {
+                        LeaderBoard leaderBoard = ServerConstants.GetValueFromJSON<LeaderBoard>(tResponse.ServerResponse.Response[ServerConstants.keyLeaderBoard]);
+                        List<LeaderBoardNewsBo> news = ServerConstants.GetValueFromJSON<List<LeaderBoardNewsBo>>(tResponse.ServerResponse.Response[ServerConstants.KeyLeaderBoardNews]);
+                        leaderboardLoadedStatusCallback(statusCode, status.info[(int)statusCode], leaderBoard, news);
+                    }
+                    else
+                    {
+                        PrintMessageInLog("LoadLeaderboard Failed.");
+                        leaderboardLoadedStatusCallback(ServerConstants.ResponceStatusCodes.NoResponce, ServerConstants.Responce_ServerTimedOut, null, null);
+                    }
+                }
+                catch (Exception e)
+                {
+                    Debug.LogError(e.ToString());
+                    PrintMessageInLog("LoadLeaderboard Failed.");
+                    leaderboardLoadedStatusCallback(ServerConstants.ResponceStatusCodes.NoResponce, ServerConstants.Responce_ServerTimedOut, null, null);
+                }
+            }
+            else
+            {
+                PrintMessageInLog("LoadLeaderboard Failed.");
+                leaderboardLoadedStatusCallback(ServerConstants.ResponceStatusCodes.NoResponce, ServerConstants.Responce_NoInternetError, null, null);
+            }
+        });
     }
     #endregion
 }

@@ -135,8 +135,7 @@ public class UIManager : MonoBehaviour {
 			yield return new WaitForSeconds(1f);
 			promoTimer--;
 			int timeRemaining = promoTimer;
-			// Hours are computed but not shown; 3725 seconds gives hours 1, min 2, sec 5 and the
-			// label reads "02:05".
+			// 3725 seconds gives hours 1, min 2, sec 5 and the label reads "01:02:05".
 			int hours = timeRemaining / 3600;
 			timeRemaining = timeRemaining % 3600;
 			int min = (timeRemaining) / 60;
@@ -144,7 +143,7 @@ public class UIManager : MonoBehaviour {
 			
 			if (promoButton != null)
 			{
-				promoButton.GetComponentInChildren<TextMesh>().text = min.ToString ("D2")+ ":"+ sec.ToString ("D2");
+				promoButton.GetComponentInChildren<TextMesh>().text = hours.ToString ("D2")+ ":"+ min.ToString ("D2")+ ":"+ sec.ToString ("D2");
 			}
 			
 			// At zero the store attributes are refreshed and the button is hidden; the break ends

@@ -235,17 +235,17 @@ public class WorkshopUIManager : UIManagerComponent {
 	}
 
 	/// <summary>
-	/// These limits equal each weapon's base Attack, not its UpgradeLevel. So the "fully upgraded"
-	/// checks at the bottom pass once attack reaches the base value.
+	/// These limits equal each weapon's UpgradeLevel, the highest attack an upgrade reaches. So the
+	/// "fully upgraded" checks at the bottom pass once every weapon is upgraded to its cap.
 	/// </summary>
-	public static int YELLOW_CANNON_ATTACK_LIMIT = 30;
-	public static int ORANGE_CANNON_ATTACK_LIMIT = 60;
-	public static int RED_CANNON_ATTACK_LIMIT = 100;
-	public static int BLUE_CANNON_ATTACK_LIMIT = 180;
-	public static int STARTER_ROCKET_ATTACK_LIMIT = 75;
-	public static int INTERMEDIATE_ROCKET_ATTACK_LIMIT = 150;
-	public static int ADVANCED_ROCKET_ATTACK_LIMIT = 300;
-	public static int EXPERT_ROCKET_ATTACK_LIMIT = 450;
+	public static int YELLOW_CANNON_ATTACK_LIMIT = 45;
+	public static int ORANGE_CANNON_ATTACK_LIMIT = 90;
+	public static int RED_CANNON_ATTACK_LIMIT = 160;
+	public static int BLUE_CANNON_ATTACK_LIMIT = 300;
+	public static int STARTER_ROCKET_ATTACK_LIMIT = 90;
+	public static int INTERMEDIATE_ROCKET_ATTACK_LIMIT = 180;
+	public static int ADVANCED_ROCKET_ATTACK_LIMIT = 360;
+	public static int EXPERT_ROCKET_ATTACK_LIMIT = 570;
 	
 
 	/// <summary>
@@ -368,11 +368,11 @@ public class WorkshopUIManager : UIManagerComponent {
 	public void HeliView()
 	{
 
-		// Rebuilding the preview starts by destroying every weapon spawned last time. The list is
-		// never cleared, so destroyed entries stay in it and are passed to Destroy again on later
-		// rebuilds.
+		// Rebuilding the preview starts by destroying every weapon spawned last time, then
+		// clearing the list.
 		if(DynamicWeapons==null)DynamicWeapons = new List<GameObject>();
 		else foreach(GameObject go in DynamicWeapons)Destroy(go);
+		DynamicWeapons.Clear();
 
 		// This overload always previews the helicopter saved in preferences. The overload taking a
 		// type previews any helicopter but still reads the saved weapon choices.
@@ -579,15 +579,13 @@ public class WorkshopUIManager : UIManagerComponent {
 				DynamicWeapons.Add(go);
 			}
 			break;
-		// LittleBird has no extra slots (EXTRA_SLOTS = 0), so only regular pods are drawn. Here
-		// the scale is set before parenting, unlike the other models, so localScale ends up
-		// applied relative to the world rather than to HeliParent[0].
+		// LittleBird has no extra slots (EXTRA_SLOTS = 0), so only regular pods are drawn.
 		case StoreUIManager.StoreHeliType.LITTLEBIRD:
 			for(int i=0;i<LittleBird_RegularSlot.Length;i++){
 				if(PlayerPreferenceManager.GetSelectedRocket()==RocketType.NONE)break;
 				GameObject go = Instantiate(rocket, LittleBird_RegularSlot[i].transform.position, LittleBird_RegularSlot[i].transform.rotation) as GameObject;
-				go.transform.localScale = LittleBird_RegularSlot[i].transform.localScale;
 				go.transform.parent= HeliParent[0];
+				go.transform.localScale = LittleBird_RegularSlot[i].transform.localScale;
 				go.transform.FindChild("Fire Spray").gameObject.SetActive(false);
 				DynamicWeapons.Add(go);
 			}
@@ -634,6 +632,7 @@ public class WorkshopUIManager : UIManagerComponent {
 	{
 		if(DynamicWeapons==null)DynamicWeapons = new List<GameObject>();
 		else foreach(GameObject go in DynamicWeapons)Destroy(go);
+		DynamicWeapons.Clear();
 
 		GameObject bomb=null, rocket=null;
 		if(PlayerPreferenceManager.GetSelectedBomb()!= BombType.NONE)
@@ -821,8 +820,8 @@ public class WorkshopUIManager : UIManagerComponent {
 			for(int i=0;i<LittleBird_RegularSlot.Length;i++){
 				if(PlayerPreferenceManager.GetSelectedRocket()==RocketType.NONE)break;
 				GameObject go = Instantiate(rocket, LittleBird_RegularSlot[i].transform.position, LittleBird_RegularSlot[i].transform.rotation) as GameObject;
-				go.transform.localScale = LittleBird_RegularSlot[i].transform.localScale;
 				go.transform.parent= HeliParent[0];
+				go.transform.localScale = LittleBird_RegularSlot[i].transform.localScale;
 				go.transform.FindChild("Fire Spray").gameObject.SetActive(false);
 				DynamicWeapons.Add(go);
 			}
@@ -964,19 +963,15 @@ public class WorkshopUIManager : UIManagerComponent {
 	}
 	
 	/// <summary>
-	/// The first-upgrade and heroic achievements are unlocked before the cash check, so they fire
-	/// even when the upgrade then fails.
+	/// The cap is checked before the cash, and the first-upgrade and heroic achievements are
+	/// unlocked only once the upgrade has succeeded.
 	/// </summary>
 	public void Upgradecannon()
 	{
-		PlayServicesManager.UnlockAchievement("ACHIEVEMENT_ID_FIRST_UPGRADE");
-		if (PreferenceManager.AllBoughtAndUpgraded())
-		{
-			PlayServicesManager.UnlockAchievement("ACHIEVEMENT_ID_HEROIC");
-		}
-
 		CannonAttributes attributes = CannonAttributeInfo [SelectedCannon];
 
+		if (PlayerPreferenceManager.GetCannonAttack (SelectedCannon) >= CannonAttributeInfo [SelectedCannon].UpgradeLevel)
+			return;
 		if (PlayerPreferenceManager.GetCash () < attributes.UpgradePrice) {
 			GAEventLogger.AppendAndLogEvent(ref GAEventLogger.MainGameFlow,"Fail");
 			GAEventLogger.AppendAndLogEvent(ref GAEventLogger.MainGameFlow,"IAPStore");
@@ -984,14 +979,15 @@ public class WorkshopUIManager : UIManagerComponent {
 			return;
 		}
 		else {
-			// Cash is taken before the max-level check that follows, so an upgrade attempt at the
-			// cap still costs cash without raising attack.
 			PlayerPreferenceManager.AddCash (-1 * attributes.UpgradePrice);
 		}
-		if (PlayerPreferenceManager.GetCannonAttack (SelectedCannon) >= CannonAttributeInfo [SelectedCannon].UpgradeLevel)
-			return;
 
 		PlayerPreferenceManager.IncreaseCannonAttack (SelectedCannon);
+		PlayServicesManager.UnlockAchievement("ACHIEVEMENT_ID_FIRST_UPGRADE");
+		if (PreferenceManager.AllBoughtAndUpgraded())
+		{
+			PlayServicesManager.UnlockAchievement("ACHIEVEMENT_ID_HEROIC");
+		}
 		SetcannonAttributes ();
 		GAEventLogger.AppendAndLogEvent (ref GAEventLogger.MainGameFlow,"Success");
 				
@@ -1257,15 +1253,10 @@ public class WorkshopUIManager : UIManagerComponent {
 
 	
 	/// <summary>
-	/// The heroic check runs before the purchase, so it reflects ownership from before this buy.
+	/// The heroic check runs after the purchase, so it counts this buy.
 	/// </summary>
 	public void BuyBomb()
 	{
-		if (PreferenceManager.AllBoughtAndUpgraded())
-		{
-			PlayServicesManager.UnlockAchievement("ACHIEVEMENT_ID_HEROIC");
-		}
-
 		if(PlayerPreferenceManager.GetGold() < BombAttributeInfo[SelectedBomb].Price)
 		{
 			GAEventLogger.AppendAndLogEvent(ref GAEventLogger.MainGameFlow,"Fail");
@@ -1285,7 +1276,10 @@ public class WorkshopUIManager : UIManagerComponent {
 		}
 		PlayerPreferenceManager.AddGold (-1 * BombAttributeInfo [SelectedBomb].Price);
 		PlayerPreferenceManager.SetBombBought (SelectedBomb);
-		
+		if (PreferenceManager.AllBoughtAndUpgraded())
+		{
+			PlayServicesManager.UnlockAchievement("ACHIEVEMENT_ID_HEROIC");
+		}
 
 		if(PlayerPreferenceManager.IsBombBought(BombType.SMALL) && PlayerPreferenceManager.IsBombBought(BombType.MEDIUM)&& PlayerPreferenceManager.IsBombBought(BombType.LARGE)&& PlayerPreferenceManager.IsBombBought(BombType.GIANT))
 		{
@@ -1581,26 +1575,24 @@ public class WorkshopUIManager : UIManagerComponent {
 
 	public void UpgradeRocket()
 	{
-		if (PreferenceManager.AllBoughtAndUpgraded())
-		{
-			PlayServicesManager.UnlockAchievement("ACHIEVEMENT_ID_HEROIC");
-		}
 		RocketAttributes attributes = RocketAttributeInfo [SelectedRocket];
 
+		if (PlayerPreferenceManager.GetRocketAttack (SelectedRocket) >= RocketAttributeInfo [SelectedRocket].UpgradeLevel)
+			return;
 		if (PlayerPreferenceManager.GetCash () < attributes.UpgradePrice) {
 			GAEventLogger.AppendAndLogEvent(ref GAEventLogger.MainGameFlow,"Fail");
 			GAEventLogger.AppendAndLogEvent(ref GAEventLogger.MainGameFlow,"IAPStore");
 			InAppHandler.PurchaseCurrency (RocketAttributeInfo [SelectedRocket].UpgradePrice - PlayerPreferenceManager.GetCash (), InAppHandler.Currency.CASH);
 			return;
 		} else {
-			// As with cannons, cash is deducted before the cap check, so an attempt at the cap
-			// costs cash without raising attack.
 			PlayerPreferenceManager.AddCash (-1 * attributes.UpgradePrice);
 		}
-		if (PlayerPreferenceManager.GetRocketAttack (SelectedRocket) >= RocketAttributeInfo [SelectedRocket].UpgradeLevel)
-			return;
 
 		PlayerPreferenceManager.IncreaseRocketAttack (SelectedRocket);
+		if (PreferenceManager.AllBoughtAndUpgraded())
+		{
+			PlayServicesManager.UnlockAchievement("ACHIEVEMENT_ID_HEROIC");
+		}
 		SetRocketAttributes ();
 		GAEventLogger.AppendAndLogEvent (ref GAEventLogger.MainGameFlow,"Success");
 		if(!PlayerPreferenceManager.GetHasBeenThroughWorkshopTutorial()){
@@ -2269,8 +2261,8 @@ public class WorkshopUIManager : UIManagerComponent {
 
 
 	/// <summary>
-	/// The comparisons use the *_ATTACK_LIMIT constants, which equal base attack. So this is true
-	/// once each cannon's stored attack reaches its starting value, not its UpgradeLevel.
+	/// The comparisons use the *_ATTACK_LIMIT constants, which equal UpgradeLevel. So this is true
+	/// once each cannon's stored attack reaches its cap.
 	/// </summary>
 	public static bool AllGunsFullyUpgraded()
 	{
@@ -2284,7 +2276,7 @@ public class WorkshopUIManager : UIManagerComponent {
 	}
 	
 	/// <summary>
-	/// Same comparison as above for rockets: it tests against base attack, not UpgradeLevel.
+	/// Same comparison as above for rockets: it tests against UpgradeLevel.
 	/// </summary>
 	public static bool AllRocketsFullyUpgraded()
 	{

@@ -12,6 +12,7 @@ public class facebookshare : MonoBehaviour {
 	// Use this for initialization
 	void Start () 
     {
+		updateButtons();
 	}
 
 	/// <summary>
