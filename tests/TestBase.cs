@@ -1,0 +1,66 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using EngineHost;
+using UnityEngine;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Resets the shared static state before each test, captures the log during it, and stops a started server after it.
+/// </summary>
+public abstract class TestBase : IDisposable
+{
+	readonly TextWriter console = Console.Out;
+	protected readonly StringWriter Log = new StringWriter();
+	protected Server server;
+
+	protected TestBase()
+	{
+		Engine.Reset();
+		Billing.Paid = false;
+		Constant.CURRENT_LVL = 1;
+		Constant.GAME_TIMESCALE = 1f;
+		Constant.IsShowingPause = Constant.IS_CURRENTLY_PLAYING_TUTORIAL = false;
+		GAEventLogger.MainGameFlow = GAEventLogger.TutorialFlow = GAEventLogger.IAPStoreFlow = GAEventLogger.OneTimeOfferFlow = "";
+		Console.SetOut(Log);
+	}
+
+	public virtual void Dispose()
+	{
+		Console.SetOut(console);
+		server?.Stop();
+		Environment.SetEnvironmentVariable("GAME_SERVER_URL", null);
+	}
+
+	/// <summary>Starts the server stand-in on a free port and points the game at it.</summary>
+	protected void StartServer()
+	{
+		server = Server.Start(0);
+		Environment.SetEnvironmentVariable("GAME_SERVER_URL", server.Url);
+	}
+
+	/// <summary>A free port of 127.0.0.1 that nothing listens on.</summary>
+	protected static int FreePort()
+	{
+		var probe = new TcpListener(IPAddress.Loopback, 0);
+		probe.Start();
+		int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+		probe.Stop();
+		return port;
+	}
+
+	/// <summary>The scene's ServerCallHandler, on an active object.</summary>
+	protected static ServerCallHandler Handler()
+	{
+		return new GameObject("ServerCallHandler").AddComponent<ServerCallHandler>();
+	}
+
+	/// <summary>Frames enough for a waiting request coroutine to deliver its callback.</summary>
+	protected static void Pump()
+	{
+		Engine.Step();
+		Engine.Step();
+	}
+}
