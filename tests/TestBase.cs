@@ -2,8 +2,10 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using EngineHost;
 using UnityEngine;
+using Xunit;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
@@ -24,6 +26,8 @@ public abstract class TestBase : IDisposable
 		Constant.GAME_TIMESCALE = 1f;
 		Constant.IsShowingPause = Constant.IS_CURRENTLY_PLAYING_TUTORIAL = false;
 		GAEventLogger.MainGameFlow = GAEventLogger.TutorialFlow = GAEventLogger.IAPStoreFlow = GAEventLogger.OneTimeOfferFlow = "";
+		Scenes.ClearSaves = false;
+		typeof(AssemblyCSharp.FacebookManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null); // as FB's own state
 		Console.SetOut(Log);
 	}
 
@@ -56,6 +60,23 @@ public abstract class TestBase : IDisposable
 	{
 		return new GameObject("ServerCallHandler").AddComponent<ServerCallHandler>();
 	}
+
+	/// <summary>Runs the user's command lines as the example does; fails on one it could not run or that logged an error.</summary>
+	protected void Do(params string[] lines)
+	{
+		foreach (string line in lines)
+		{
+			int at = Log.GetStringBuilder().Length;
+			Commands.Execute(line);
+			Assert.DoesNotMatch("ERROR|Bad command|Bad arguments|No method|No object", Log.ToString().Substring(at));
+		}
+	}
+
+	/// <summary>Whether that object of the scene is shown.</summary>
+	protected static bool On(string name) => Commands.Find(name).activeInHierarchy;
+
+	/// <summary>The text of that object's TextMesh.</summary>
+	protected static string Text(string name) => Commands.Find(name).GetComponent<TextMesh>().text;
 
 	/// <summary>Frames enough for a waiting request coroutine to deliver its callback.</summary>
 	protected static void Pump()
