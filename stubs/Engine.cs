@@ -20,7 +20,6 @@ namespace EngineHost
 		static readonly Dictionary<(Type, string, int), MethodInfo> methods = new();
 		internal static long frame;
 		internal static double time, real;
-		internal static string scene = "";
 		internal static bool quit;
 
 		public static bool QuitRequested => quit;
@@ -60,7 +59,6 @@ namespace EngineHost
 		{
 			if (!scenes.TryGetValue(name, out var build)) { Debug.LogError("Scene '" + name + "' is not registered"); return; }
 			foreach (var g in RootObjects) if (!g.keep) Kill(g);
-			scene = name;
 			build();
 		}
 
@@ -68,7 +66,7 @@ namespace EngineHost
 		{
 			foreach (var g in RootObjects) Kill(g);
 			all.Clear(); doomed.Clear(); routines.Clear(); loads.Clear(); keys.Clear(); scenes.Clear(); PlayerPrefs.d.Clear();
-			frame = 0; time = real = 0; scene = ""; quit = false;
+			frame = 0; time = real = 0; quit = false;
 			Time.timeScale = 1;
 			Social.Active = null;
 			GooglePlayGames.PlayGamesPlatform.inst = null;

@@ -12,9 +12,7 @@ namespace Facebook
 		internal static bool init;
 		internal static string user;
 		static int posts;
-		public static bool IsInitialized => init;
 		public static bool IsLoggedIn => user != null;
-		public static string UserId => user;
 		public static void Init(Action onInitComplete) { init = true; onInitComplete?.Invoke(); }
 		public static void Login(string scope, Action<FBResult> callback)
 		{

@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-public enum LeanTweenType { notUsed, linear, easeOutBack, easeInQuad, easeOutQuad }
+public enum LeanTweenType { notUsed, linear, easeOutBack }
 
 public class LTDescr
 {
@@ -33,8 +33,6 @@ public class LTDescr
 		switch (ease)
 		{
 			case LeanTweenType.easeOutBack: k -= 1; return k * k * (2.70158f * k + 1.70158f) + 1;
-			case LeanTweenType.easeInQuad: return k * k;
-			case LeanTweenType.easeOutQuad: return -k * (k - 2);
 			default: return k;
 		}
 	}

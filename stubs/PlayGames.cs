@@ -18,7 +18,6 @@ namespace GooglePlayGames
 		bool signedIn;
 		public ILocalUser localUser => this;
 		bool ILocalUser.authenticated => signedIn;
-		string ILocalUser.userName => signedIn ? Environment.UserName : "";
 		void ILocalUser.Authenticate(Action<bool> callback) { signedIn = true; callback?.Invoke(true); }
 		public void LoadAchievements(Action<IAchievement[]> callback) => callback?.Invoke(kept.Values.ToArray<IAchievement>());
 		public void ReportProgress(string achievementID, double progress, Action<bool> callback)

@@ -9,27 +9,6 @@ namespace UnityEngine
 	{
 		public float x, y;
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
-		public static Vector2 zero => new(0, 0);
-		public static Vector2 one => new(1, 1);
-		public static Vector2 up => new(0, 1);
-		public static Vector2 down => new(0, -1);
-		public static Vector2 left => new(-1, 0);
-		public static Vector2 right => new(1, 0);
-		public float magnitude => MathF.Sqrt(x * x + y * y);
-		public Vector2 normalized => magnitude > 1e-5f ? this / magnitude : zero;
-		public static float Distance(Vector2 a, Vector2 b) => (a - b).magnitude;
-		public static Vector2 Lerp(Vector2 a, Vector2 b, float t) => a + (b - a) * Mathf.Clamp01(t);
-		public static Vector2 operator +(Vector2 a, Vector2 b) => new(a.x + b.x, a.y + b.y);
-		public static Vector2 operator -(Vector2 a, Vector2 b) => new(a.x - b.x, a.y - b.y);
-		public static Vector2 operator -(Vector2 a) => new(-a.x, -a.y);
-		public static Vector2 operator *(Vector2 a, float d) => new(a.x * d, a.y * d);
-		public static Vector2 operator *(float d, Vector2 a) => a * d;
-		public static Vector2 operator /(Vector2 a, float d) => new(a.x / d, a.y / d);
-		public static bool operator ==(Vector2 a, Vector2 b) => (a - b).magnitude < 1e-5f;
-		public static bool operator !=(Vector2 a, Vector2 b) => !(a == b);
-		public static implicit operator Vector3(Vector2 v) => new(v.x, v.y, 0);
-		public static implicit operator Vector2(Vector3 v) => new(v.x, v.y);
-		public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0:F2}, {1:F2})", x, y);
 	}
 
 	public struct Vector3
@@ -112,24 +91,14 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public const float PI = MathF.PI, Deg2Rad = PI / 180, Rad2Deg = 180 / PI;
-		public static float Abs(float f) => MathF.Abs(f);
-		public static int Abs(int value) => Math.Abs(value);
-		public static float Min(float a, float b) => a < b ? a : b;
-		public static int Min(int a, int b) => a < b ? a : b;
 		public static float Max(float a, float b) => a > b ? a : b;
-		public static int Max(int a, int b) => a > b ? a : b;
 		public static float Clamp(float value, float min, float max) => value < min ? min : value > max ? max : value;
-		public static int Clamp(int value, int min, int max) => value < min ? min : value > max ? max : value;
 		public static float Clamp01(float value) => Clamp(value, 0f, 1f);
 		public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
 		public static float Repeat(float t, float length) => Clamp(t - MathF.Floor(t / length) * length, 0f, length);
 		public static float DeltaAngle(float current, float target) { float d = Repeat(target - current, 360); return d > 180 ? d - 360 : d; }
 		public static float LerpAngle(float a, float b, float t) => a + DeltaAngle(a, b) * Clamp01(t);
 		public static float Pow(float f, float p) => MathF.Pow(f, p);
-		public static float Sqrt(float f) => MathF.Sqrt(f);
-		public static float Sin(float f) => MathF.Sin(f);
-		public static float Cos(float f) => MathF.Cos(f);
-		public static bool Approximately(float a, float b) => Abs(b - a) < Max(1e-6f * Max(Abs(a), Abs(b)), 1e-30f);
 	}
 
 	public struct Color
@@ -138,6 +107,5 @@ namespace UnityEngine
 		public Color(float r, float g, float b, float a = 1) { this.r = r; this.g = g; this.b = b; this.a = a; }
 		public static Color black => new(0, 0, 0);
 		public static Color white => new(1, 1, 1);
-		public static Color clear => new(0, 0, 0, 0);
 	}
 }

@@ -173,7 +173,6 @@ namespace UnityEngine
 		internal string scene;
 		public bool allowSceneActivation { get; set; } = true;
 		public bool isDone { get; internal set; }
-		public float progress => isDone ? 1 : 0.9f;
 	}
 
 	public sealed class Coroutine : YieldInstruction

@@ -17,7 +17,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) => Console.Out.WriteLine(message);
-		public static void LogWarning(object message) => Console.Out.WriteLine(message);
 		public static void LogError(object message) => Console.Out.WriteLine("ERROR: " + message);
 	}
 
@@ -34,13 +33,10 @@ namespace UnityEngine
 		public static string GetString(string key) => Get(key, "");
 		public static string GetString(string key, string defaultValue) => Get(key, defaultValue);
 		public static void SetString(string key, string value) => d[key] = value;
-		public static bool HasKey(string key) => d.ContainsKey(key);
-		public static void DeleteKey(string key) => d.Remove(key);
 		public static void DeleteAll() => d.Clear();
-		public static void Save() { }
 	}
 
-	public enum KeyCode { None = 0, Backspace = 8, Return = 13, Escape = 27, Space = 32 }
+	public enum KeyCode { None = 0, Escape = 27, Space = 32 }
 
 	public static class Input
 	{
@@ -52,7 +48,6 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static RuntimePlatform platform => RuntimePlatform.Android;
-		public static string loadedLevelName => Engine.scene;
 		public static void Quit() => Engine.quit = true;
 		public static void LoadLevel(string name) => LoadLevelAsync(name);
 		public static AsyncOperation LoadLevelAsync(string name)

@@ -4,7 +4,7 @@ using UnityEngine.SocialPlatforms;
 
 namespace UnityEngine.SocialPlatforms
 {
-	public interface ILocalUser { bool authenticated { get; } void Authenticate(Action<bool> callback); string userName { get; } }
+	public interface ILocalUser { bool authenticated { get; } void Authenticate(Action<bool> callback); }
 	public interface IAchievement { string id { get; set; } double percentCompleted { get; set; } bool completed { get; } }
 	public interface ISocialPlatform
 	{
@@ -37,7 +37,6 @@ namespace UnityEngine
 		class NoUser : ILocalUser
 		{
 			public bool authenticated => false;
-			public string userName => "";
 			public void Authenticate(Action<bool> callback) { Off(); callback?.Invoke(false); }
 		}
 	}
