@@ -72,7 +72,7 @@ public class InAppHandlerTests : TestBase
 	[Fact]
 	public void APaidPurchaseTheServerDoesNotConfirmCreditsNothing()
 	{
-		System.Environment.SetEnvironmentVariable("GAME_SERVER_URL", "http://127.0.0.1:" + FreePort() + "/client/controllerPage.aspx");
+		PointAtNoServer();
 		Handler();
 		Billing.Paid = true;
 		InAppHandler.Purchase_Cash2();

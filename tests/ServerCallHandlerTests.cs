@@ -33,7 +33,7 @@ public class ServerCallHandlerTests : TestBase
 	[Fact]
 	public void NoServerAnswersNoResponce()
 	{
-		System.Environment.SetEnvironmentVariable("GAME_SERVER_URL", "http://127.0.0.1:" + FreePort() + "/client/controllerPage.aspx");
+		PointAtNoServer();
 		Assert.Equal((S.NoResponce, ServerConstants.Responce_NoInternetError, null, null), Load(ServerConstants.LEADERBOARD_TYPE_DAILY));
 		(S, string) verified = default;
 		ServerCallHandler.VerifyInappPurchase(Handler(), "{\"orderId\":\"GPA.1\",\"productId\":\"remove_ads\",\"purchaseState\":0}", "sig", (s, m, _) => verified = (s, m));
@@ -44,7 +44,7 @@ public class ServerCallHandlerTests : TestBase
 	[Fact]
 	public void UnparsablePurchaseDataIsRefusedBeforeAnyCall()
 	{
-		System.Environment.SetEnvironmentVariable("GAME_SERVER_URL", "http://127.0.0.1:" + FreePort() + "/client/controllerPage.aspx");
+		PointAtNoServer();
 		(S, string) got = default;
 		ServerCallHandler.VerifyInappPurchase(Handler(), "not json", "sig", (s, m, _) => got = (s, m));
 		Assert.Equal((S.NoResponce, "Invalid responce from Google."), got);
@@ -53,7 +53,7 @@ public class ServerCallHandlerTests : TestBase
 	[Fact]
 	public void AnAnswerThatIsNoServerResponseGivesNoResponce()
 	{
-		int port = FreePort();
+		int port = Server.FreePort();
 		using var listener = new HttpListener();
 		listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
 		listener.Start();

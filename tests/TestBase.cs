@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using EngineHost;
 using UnityEngine;
@@ -45,14 +43,10 @@ public abstract class TestBase : IDisposable
 		Environment.SetEnvironmentVariable("GAME_SERVER_URL", server.Url);
 	}
 
-	/// <summary>A free port of 127.0.0.1 that nothing listens on.</summary>
-	protected static int FreePort()
+	/// <summary>Points the game at a port of 127.0.0.1 that nothing listens on.</summary>
+	protected static void PointAtNoServer()
 	{
-		var probe = new TcpListener(IPAddress.Loopback, 0);
-		probe.Start();
-		int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-		probe.Stop();
-		return port;
+		Environment.SetEnvironmentVariable("GAME_SERVER_URL", "http://127.0.0.1:" + Server.FreePort() + "/client/controllerPage.aspx");
 	}
 
 	/// <summary>The scene's ServerCallHandler, on an active object.</summary>

@@ -22,14 +22,17 @@ public class Server
 	/// <summary>Starts serving on that port of 127.0.0.1 (0 picks a free one).</summary>
 	public static Server Start(int port)
 	{
-		if (port == 0)
-		{
-			var probe = new TcpListener(IPAddress.Loopback, 0);
-			probe.Start();
-			port = ((IPEndPoint)probe.LocalEndpoint).Port;
-			probe.Stop();
-		}
-		return new Server(port);
+		return new Server(port == 0 ? FreePort() : port);
+	}
+
+	/// <summary>A port of 127.0.0.1 that nothing listens on.</summary>
+	public static int FreePort()
+	{
+		var probe = new TcpListener(IPAddress.Loopback, 0);
+		probe.Start();
+		int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+		probe.Stop();
+		return port;
 	}
 
 	private Server(int port)
