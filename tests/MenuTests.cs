@@ -3,7 +3,7 @@ using System.Linq;
 using EngineHost;
 using Xunit;
 
-/// <summary>Jobs 4-8, 16 and 18: the MainMenu scene's screens, purchases and arsenal.</summary>
+/// <summary>Jobs 4-8, 16, 18 and 29: the MainMenu scene's screens, purchases, arsenal and store.</summary>
 public class MenuTests : TestBase
 {
 	[Fact]
@@ -122,5 +122,20 @@ public class MenuTests : TestBase
 		Do("send Levels OnLevelPressed 3", "wait 0.1");
 		Assert.True(On("Boss"));
 		Assert.Equal(3, Constant.CURRENT_LVL);
+	}
+
+	[Fact]
+	public void Job29_StoreStartsTheOfferShortOfGoldThenBuysAndSelectsAHelicopterTheWorkshopFollows()
+	{
+		Scenes.Start("MainMenu");
+		Do("send UI GotoStore", "wait 1", "send Store BuyHeli KAWASAKI", "wait 1");
+		Assert.True(On("CoinPurchase") && Commands.Find("PromoButton").activeSelf);
+		Assert.Contains("InApp: buying gold_75", Log.ToString());
+		Do("send InAppScreen Offer8Selected", "send UI GotoStore", "wait 1", "send Store BuyHeli KAWASAKI", "send UI GotoWorkshop", "wait 1");
+		Assert.True(On("Kawasaki") && On("BombButton") && On("ExtraSlotsButton") && !Commands.Find("PromoButton").activeSelf);
+		Do("send UI GotoStore", "wait 1", "send Store BuyHeli HIND", "send Store SelectHeli APACHE", "send UI GotoWorkshop", "wait 1");
+		Do("send Workshop SetCannon RED", "send Workshop BuyCannon");
+		Assert.True(On("Hind") && On("CannonEquipTexts2"));
+		Assert.Equal(325, PreferenceManager.GetCoins());
 	}
 }
