@@ -20,6 +20,7 @@ public class InAppScreenHandler : MonoBehaviour
     void OnEnable()
     {
         InAppHandler.CashPurchased += updateCash;
+        reloadCash();
     }
 
     void OnDisable()

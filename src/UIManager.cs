@@ -89,12 +89,11 @@ public class UIManager : MonoBehaviour {
 	/// </summary>
 	public void SetPromoButton()
 	{
-		if(PlayerPreferenceManager.getOneTimeChopperOfferTried() && !PlayerPreferenceManager.IsHeliBought(StoreUIManager.StoreHeliType.KAWASAKI))
+		// Seconds from now to the stored deadline; a deadline already passed (or never stored)
+		// gives zero or less, which hides the button.
+		promoTimer = (int)(PreferenceManager.getPromoTimer() - System.DateTime.Now).TotalSeconds;
+		if(PlayerPreferenceManager.getOneTimeChopperOfferTried() && !PlayerPreferenceManager.IsHeliBought(StoreUIManager.StoreHeliType.KAWASAKI) && promoTimer > 0)
 		{
-			// Seconds from now to the stored deadline; a deadline already passed gives zero or
-			// less, which hides the button.
-			promoTimer = (int)(PreferenceManager.getPromoTimer() - System.DateTime.Now).TotalSeconds;
-	
 			if(promoTimer > 0 && !PlayerPreferenceManager.IsHeliBought(StoreUIManager.StoreHeliType.KAWASAKI))
 			{
 				if(promoButton != null)
@@ -181,6 +180,7 @@ public class UIManager : MonoBehaviour {
 								Application.Quit();
 							}
 							GotoMainMenu();
+							return;
 						}
 					}
 			}
@@ -194,11 +194,15 @@ public class UIManager : MonoBehaviour {
 						if(FindObjectOfType<NewCameraController>() == null)
 						{
 							Topbar.GetComponentInChildren<TopbarCallbacks>().OnBackButtonPressed();
+							return;
 						}
 						else
 						{
 							if(FindObjectOfType<NewCameraController>().LevelStarted)
+							{
 								Topbar.GetComponentInChildren<TopbarCallbacks>().OnBackButtonPressed();
+								return;
+							}
 						}
 					}
 				}
@@ -206,8 +210,6 @@ public class UIManager : MonoBehaviour {
 		
 
 			
-		// This check runs after the branches above, so one key press can call OnBackButtonPressed
-		// more than once in the same frame.
 		if(Constant.GAME_TIMESCALE == 1f)
 		{
 			if (Input.GetKeyDown(KeyCode.Escape) || Input.GetKeyDown(KeyCode.Space)) 
@@ -219,11 +221,15 @@ public class UIManager : MonoBehaviour {
 					if(FindObjectOfType<NewCameraController>() == null)
 					{
 						Topbar.GetComponentInChildren<TopbarCallbacks>().OnBackButtonPressed();
+						return;
 					}
 					else
 					{
 						if(FindObjectOfType<NewCameraController>().LevelStarted)
+						{
 							Topbar.GetComponentInChildren<TopbarCallbacks>().OnBackButtonPressed();
+							return;
+						}
 					}
 				}
 			}
@@ -393,7 +399,13 @@ public class UIManager : MonoBehaviour {
 	
 	public void ShowAchievement()
 	{
+		DisappearCurrent();
+		
+		Background.Appear();
+		Topbar.GetComponentInChildren<TopbarCallbacks>().ShowBackButton(true);
+		
 		AchievementScreen.Appear();
+		Current = UIManager.Screen.AchievementScreen;
 	}
 	
 	public void GotoStore()

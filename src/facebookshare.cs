@@ -75,6 +75,7 @@ public class facebookshare : MonoBehaviour {
 
 	void OnFacebookLogin()
 	{
+		updateButtons();
 	    OnFBSharePressed();		
 	}
 

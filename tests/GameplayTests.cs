@@ -117,6 +117,7 @@ public class GameplayTests : TestBase
 		Assert.True(On("LoginButton") && !On("ShareButton"));
 		Do("send LoginButton Press");
 		Assert.Matches("FB feed: .+ posts \"New score\" +I scored 750 points on level 1!", Log.ToString());
+		Assert.True(On("ShareButton") && !On("LoginButton"));
 		Do("send ContinueButton Press", "wait 0.1", "send BackButton Press", "wait 1");
 		Assert.True(On("ShareButton") && !On("LoginButton"));
 	}

@@ -55,18 +55,21 @@ public class InAppHandlerTests : TestBase
 	}
 
 	[Fact]
-	public void TheServerRefusesARepeatedOrder()
+	public void TheServerRefusesARepeatedOrderAndAForgedSignature()
 	{
 		StartServer();
 		var handler = Handler();
 		Billing.Paid = true;
-		string data = null, signature = null;
+		string data = null, signature = null, fresh = null;
 		Billing.Purchase("cash_pack_3", (paid, d, s) => (data, signature) = (d, s));
+		Billing.Purchase("cash_pack_3", (paid, d, s) => fresh = d);
 		var answers = new List<(S, string)>();
 		ServerCallHandler.VerifyInappPurchase(handler, data, signature, (s, m, sku) => answers.Add((s, m)));
 		ServerCallHandler.VerifyInappPurchase(handler, data, signature, (s, m, sku) => answers.Add((s, m)));
+		ServerCallHandler.VerifyInappPurchase(handler, fresh, "AAAA", (s, m, sku) => answers.Add((s, m)));
 		Pump();
-		Assert.Equal(new[] { (S.Success, "Purchase verified: cash_pack_3"), (S.NoResponce, ServerConstants.Responce_ServerTimedOut) }, answers);
+		Assert.Equal(new[] { (S.Success, "Purchase verified: cash_pack_3"), (S.NoResponce, ServerConstants.Responce_ServerTimedOut),
+			(S.NoResponce, ServerConstants.Responce_ServerTimedOut) }, answers);
 	}
 
 	[Fact]

@@ -17,7 +17,7 @@ public class MenuTests : TestBase
 		Assert.False(PreferenceManager.GetJumpToLevelScreen());
 		string[] backs = { "send BackButton Press", "key Escape", "key Space" };
 		var screens = new[] { ("GotoWorkshop", "Workshop"), ("GotoStore", "Store"), ("GotoLevelSelection", "Levels"), ("ShowOptions", "Options"),
-			("GotoCashPurchase", "InAppScreen"), ("GotoCoinPurchase", "CoinPurchase"), ("ShowEnergyWarning", "EnergyRefill") };
+			("GotoCashPurchase", "InAppScreen"), ("GotoCoinPurchase", "CoinPurchase"), ("ShowEnergyWarning", "EnergyRefill"), ("ShowAchievement", "Achievements") };
 		string shown = "Levels";
 		for (int i = 0; i < screens.Length; i++)
 		{
@@ -27,8 +27,8 @@ public class MenuTests : TestBase
 			shown = screens[i].Item2;
 			Assert.True(On(shown) && On("BackButton") && !On("MainMenu"), shown);
 		}
-		Do("key Escape", "wait 1", "send AchievementButton Press", "wait 1");
-		Assert.True(On("Achievements") && On("MainMenu") && !Engine.QuitRequested);
+		Do("key Escape", "wait 1");
+		Assert.True(On("MainMenu") && !Engine.QuitRequested);
 		Do("key Escape");
 		Assert.True(Engine.QuitRequested);
 	}
@@ -37,9 +37,10 @@ public class MenuTests : TestBase
 	public void Job05_PromoButtonCountsDownThenHidesAndRefreshesTheStore()
 	{
 		PreferenceManager.setOneTimeChopperOfferTried();
-		PreferenceManager.setPromoTimer(DateTime.Now.AddSeconds(5.5));
 		Scenes.Start("MainMenu");
-		Do("wait 1.2");
+		Assert.False(On("PromoButton") || On("PromoSticker")); // no deadline ahead
+		PreferenceManager.setPromoTimer(DateTime.Now.AddSeconds(5.5));
+		Do("send UI SetPromoButton", "wait 1.2");
 		Assert.True(On("PromoButton") && On("PromoLabel") && On("PromoSticker"));
 		Assert.Matches("^00:00:0[2-4]$", Text("Countdown"));
 		Do("send PromoButton Press", "wait 1");
@@ -81,6 +82,8 @@ public class MenuTests : TestBase
 		Assert.Equal(("1100", "1100", "1000"), (Text("CurrentCash"), Text("Cash"), Text("Coins")));
 		Do("send InAppBack Press");
 		Assert.False(On("InAppScreen"));
+		Do("send Arsenal onShieldPurchasePressed", "send UI GotoCashPurchase", "wait 1");
+		Assert.Equal("850", Text("CurrentCash"));
 	}
 
 	[Fact]

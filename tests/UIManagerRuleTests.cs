@@ -16,13 +16,14 @@ public class UIManagerRuleTests : TestBase
 	}
 
 	[Fact]
-	public void BackFromAPurchaseScreenOpenedOverPauseReturnsToPause()
+	public void BackFromAPurchaseScreenOpenedOverPauseReturnsToPauseOncePerKeyPress()
 	{
+		PreferenceManager.SetWorkshopTutorialComplete(1);
 		Scenes.Start("SceneEp1");
-		Do("send PauseButton Press", "wait 1", "send ShopButton Press", "wait 1");
+		Do("wait 3", "send PauseButton Press", "wait 1", "send ShopButton Press", "wait 1");
 		Assert.True(On("InAppScreen"));
 		Assert.Equal(1000f, Commands.Find("Pause").transform.localPosition.y);
-		Do("send BackButton Press", "wait 1");
+		Do("key Escape", "wait 2");
 		Assert.False(On("InAppScreen"));
 		Assert.Equal(0f, Commands.Find("Pause").transform.localPosition.y);
 		Assert.True(Time.timeScale == 0 && Constant.IsShowingPause);

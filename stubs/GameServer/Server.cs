@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
 using Newtonsoft.Json;
@@ -109,7 +110,7 @@ public class Server
 		catch (JsonException) { purchase = null; }
 		lock (seenOrders)
 		{
-			if (purchase == null || purchase.purchaseState != 0 || string.IsNullOrEmpty((string)request["signature"])
+			if (purchase == null || purchase.purchaseState != 0 || (string)request["signature"] != Convert.ToBase64String(SHA256.HashData(Encoding.UTF8.GetBytes((string)request["purchaseData"])))
 				|| string.IsNullOrEmpty(purchase.orderId) || !seenOrders.Add(purchase.orderId))
 				return Status(response, ServerConstants.ResponceStatusCodes.InAppFailed, "Purchase not verified");
 		}
