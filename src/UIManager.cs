@@ -105,7 +105,9 @@ public class UIManager : MonoBehaviour {
 				}
 				if(promoSticker != null)
 					promoSticker.SetActive(true);
-				// Started by name so that StopCoroutine("timer") in the else branch can stop it.
+				// Started by name so that StopCoroutine("timer") can stop a running one first, and the
+				// else branch can stop it.
+				StopCoroutine("timer");
 				StartCoroutine("timer");
 			}
 		}

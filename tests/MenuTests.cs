@@ -128,13 +128,15 @@ public class MenuTests : TestBase
 	}
 
 	[Fact]
-	public void Job29_StoreStartsTheOfferShortOfGoldThenBuysAndSelectsAHelicopterTheWorkshopFollows()
+	public void Job29_StoreStartsTheOfferShortOfGoldThenBuysAndSelectsHelicoptersTheWorkshopFollows()
 	{
 		Scenes.Start("MainMenu");
 		Do("send UI GotoStore", "wait 1", "send Store BuyHeli KAWASAKI", "wait 1");
 		Assert.True(On("CoinPurchase") && Commands.Find("PromoButton").activeSelf);
 		Assert.Contains("InApp: buying gold_75", Log.ToString());
-		Do("send InAppScreen Offer8Selected", "send UI GotoStore", "wait 1", "send Store BuyHeli KAWASAKI", "send UI GotoWorkshop", "wait 1");
+		Do("send InAppScreen Offer8Selected", "send UI GotoStore", "wait 1", "send Store BuyHeli HIND", "wait 3");
+		Assert.Matches("^11:59:5[56]$", Text("Countdown")); // the offer counts on, once a second
+		Do("send Store BuyHeli KAWASAKI", "send UI GotoWorkshop", "wait 1");
 		Assert.True(On("Kawasaki") && On("BombButton") && On("ExtraSlotsButton") && !Commands.Find("PromoButton").activeSelf);
 		Do("send UI GotoStore", "wait 1", "send Store BuyHeli HIND", "send Store SelectHeli APACHE", "send UI GotoWorkshop", "wait 1");
 		Do("send Workshop SetCannon RED", "send Workshop BuyCannon");
