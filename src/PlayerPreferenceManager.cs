@@ -45,6 +45,11 @@ public static class PlayerPreferenceManager {
 		return PreferenceManager.GetHeliBought()[(int)type] == '1';
 	}
 
+	public static void SetHeliBought(StoreUIManager.StoreHeliType type)
+	{
+		PreferenceManager.SetHeliBought(MarkBought(PreferenceManager.GetHeliBought(), (int)type));
+	}
+
 	public static bool getOneTimeChopperOfferTried()
 	{
 		return PreferenceManager.getOneTimeChopperOfferTried();

@@ -64,9 +64,7 @@ public class StoreUIManager : UIManagerComponent {
 			return;
 		}
 		PlayerPreferenceManager.AddGold(-1 * price);
-		char[] bought = PreferenceManager.GetHeliBought().ToCharArray();
-		bought[(int)type] = '1';
-		PreferenceManager.SetHeliBought(new string(bought));
+		PlayerPreferenceManager.SetHeliBought(type);
 		SelectHeli(type);
 		UpdateAttributes();
 		FindObjectOfType<UIManager>().SetPromoButton();

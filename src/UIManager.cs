@@ -94,22 +94,19 @@ public class UIManager : MonoBehaviour {
 		promoTimer = (int)(PreferenceManager.getPromoTimer() - System.DateTime.Now).TotalSeconds;
 		if(PlayerPreferenceManager.getOneTimeChopperOfferTried() && !PlayerPreferenceManager.IsHeliBought(StoreUIManager.StoreHeliType.KAWASAKI) && promoTimer > 0)
 		{
-			if(promoTimer > 0 && !PlayerPreferenceManager.IsHeliBought(StoreUIManager.StoreHeliType.KAWASAKI))
+			if(promoButton != null)
 			{
-				if(promoButton != null)
-				{
-					// The button reports its clicks to this object.
-					promoButton.GetComponent<tk2dButton>().targetObject = gameObject;
-					promoButton.SetActive (true);
-					label.SetActive (true);
-				}
-				if(promoSticker != null)
-					promoSticker.SetActive(true);
-				// Started by name so that StopCoroutine("timer") can stop a running one first, and the
-				// else branch can stop it.
-				StopCoroutine("timer");
-				StartCoroutine("timer");
+				// The button reports its clicks to this object.
+				promoButton.GetComponent<tk2dButton>().targetObject = gameObject;
+				promoButton.SetActive (true);
+				label.SetActive (true);
 			}
+			if(promoSticker != null)
+				promoSticker.SetActive(true);
+			// Started by name so that StopCoroutine("timer") can stop a running one first, and the
+			// else branch can stop it.
+			StopCoroutine("timer");
+			StartCoroutine("timer");
 		}
 		else
 		{
