@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 public class PreferenceManager
@@ -285,8 +286,8 @@ public class PreferenceManager
 	public static void setPromoTimer(DateTime t)
 	{
 		// Stored as text via DateTime.ToString() and read back with DateTime.Parse, which both use
-		// the current culture.
-		PlayerPrefs.SetString(Promo_Timer_Tag, t.ToString());
+		// the invariant culture, so a change of device language does not break the saved text.
+		PlayerPrefs.SetString(Promo_Timer_Tag, t.ToString(CultureInfo.InvariantCulture));
 	}
 
 	public static DateTime getPromoTimer()
@@ -298,7 +299,7 @@ public class PreferenceManager
 		{
 			return DateTime.MinValue;
 		}
-		return DateTime.Parse(@string);
+		return DateTime.Parse(@string, CultureInfo.InvariantCulture);
 	}
 
 	public static void SaveEpisodeUnlocked(int EpisodeNumber)
@@ -643,7 +644,7 @@ public class PreferenceManager
 
 	public static void setLastLoginDate()
 	{
-		PlayerPrefs.SetString(PreferenceManager.SharedPreference.TIMESTAMP_TAG, DateTime.Now.ToString());
+		PlayerPrefs.SetString(PreferenceManager.SharedPreference.TIMESTAMP_TAG, DateTime.Now.ToString(CultureInfo.InvariantCulture));
 	}
 
 	public static DateTime getLastLoginDate()
@@ -654,12 +655,12 @@ public class PreferenceManager
 		{
 			return DateTime.MinValue;
 		}
-		return DateTime.Parse(@string);
+		return DateTime.Parse(@string, CultureInfo.InvariantCulture);
 	}
 
 	public static void setGameCloseTime()
 	{
-		PlayerPrefs.SetString(GAME_CLOSE_TIME, DateTime.Now.ToString());
+		PlayerPrefs.SetString(GAME_CLOSE_TIME, DateTime.Now.ToString(CultureInfo.InvariantCulture));
 	}
 
 	public static DateTime getGameCloseTime()
@@ -670,7 +671,7 @@ public class PreferenceManager
 		{
 			return DateTime.MinValue;
 		}
-		return DateTime.Parse(@string);
+		return DateTime.Parse(@string, CultureInfo.InvariantCulture);
 	}
 
 	public static void setFuelValue(float value)

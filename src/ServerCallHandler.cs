@@ -27,7 +27,7 @@ public class ServerCallHandler : MonoBehaviour
         {
             try
             {
-                AndroidJavaObject objMan = new AndroidJavaObject("android.telephony.TelephonyManager");
+                AndroidJavaObject objMan = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity").Call<AndroidJavaObject>("getSystemService", "phone");
                 ServerConstants.IMEI_VALUE = objMan.Call<string>("getDeviceId");
             }
             catch (Exception)

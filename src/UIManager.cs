@@ -294,6 +294,7 @@ public class UIManager : MonoBehaviour {
 			
 			if(Previous == Screen.None) {
 				Topbar.Disappear();
+				Current = Screen.None;
 			} else {
 				switch(Previous){
 				case Screen.Pause:

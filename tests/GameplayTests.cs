@@ -39,6 +39,10 @@ public class GameplayTests : TestBase
 		Do("key Escape", "wait 1");
 		Assert.Equal(1000f, T("Pause").localPosition.y);
 		Assert.True(Time.timeScale == 1 && !Constant.IsShowingPause);
+		// a purchase screen opened in play after the resume closes back to play, not to Pause
+		Do("send UI GotoCashPurchase", "wait 1", "send BackButton Press", "wait 1");
+		Assert.Equal(1000f, T("Pause").localPosition.y);
+		Assert.True(Time.timeScale == 1 && !Constant.IsShowingPause);
 	}
 
 	[Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Xunit;
 using W = Constant.Player_Secondary_Weapon_Type;
 using U = Constant.Upgrades;
@@ -100,7 +101,7 @@ public class PreferenceManagerTests : TestBase
 	}
 
 	[Fact]
-	public void MissingDatesReadAsMinValue()
+	public void MissingDatesReadAsMinValueAndSavedDatesSurviveALanguageChange()
 	{
 		Assert.Equal(DateTime.MinValue, PreferenceManager.getPromoTimer());
 		Assert.Equal(DateTime.MinValue, PreferenceManager.getLastLoginDate());
@@ -108,5 +109,17 @@ public class PreferenceManagerTests : TestBase
 		var t = new DateTime(2031, 5, 17, 13, 45, 12);
 		PreferenceManager.setPromoTimer(t);
 		Assert.Equal(t, PreferenceManager.getPromoTimer());
+		// saved under one device language, read under another
+		var culture = CultureInfo.CurrentCulture;
+		try
+		{
+			CultureInfo.CurrentCulture = new CultureInfo("en-US");
+			PreferenceManager.setPromoTimer(t);
+			PreferenceManager.setLastLoginDate();
+			CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+			Assert.Equal(t, PreferenceManager.getPromoTimer());
+			Assert.InRange((DateTime.Now - PreferenceManager.getLastLoginDate()).TotalSeconds, 0, 2);
+		}
+		finally { CultureInfo.CurrentCulture = culture; }
 	}
 }
