@@ -533,35 +533,31 @@ public class PreferenceManager
 	{
 		// Health rises linearly over the 23 upgrade levels in steps of (330 - 100) / 23 = 10. At
 		// 10 upgrades it is 200, at 23 it is 330. The cast truncates any fraction.
-		int result = (int)((float)MIN_HEALTH + (float)(MAX_HEALTH - MIN_HEALTH) / UpgradeLevels * (float)GetUpgradeBought(getSelectedPlane(), Constant.Upgrades.Health));
-		return result;
+		return (int)(MIN_HEALTH + (MAX_HEALTH - MIN_HEALTH) / UpgradeLevels * GetUpgradeBought(getSelectedPlane(), Constant.Upgrades.Health));
 	}
 
 	public static float getUpgradedRegenration()
 	{
 		// Regeneration rises linearly in steps of (1.5 - 0.5) / 23 ≈ 0.0435. At 0 it is 0.5, at 23
 		// it is 1.5.
-		float result = MIN_REGEN_PERCENTAGE + (MAX_REGEN_PERCENTAGE - MIN_REGEN_PERCENTAGE) / UpgradeLevels * (float)GetUpgradeBought(getSelectedPlane(), Constant.Upgrades.Regeneration);
-		return result;
+		return MIN_REGEN_PERCENTAGE + (MAX_REGEN_PERCENTAGE - MIN_REGEN_PERCENTAGE) / UpgradeLevels * GetUpgradeBought(getSelectedPlane(), Constant.Upgrades.Regeneration);
 	}
 
 	public static float getUpgradedRateOfFire()
 	{
 		// MAX_RATE_OF_FIRE is smaller than MIN_RATE_OF_FIRE, so this value shrinks as upgrades are
 		// bought. Each step is (0.18 - 0.125) / 23 ≈ 0.00239.
-		float num = (MIN_RATE_OF_FIRE - MAX_RATE_OF_FIRE) / UpgradeLevels;
+		float step = (MIN_RATE_OF_FIRE - MAX_RATE_OF_FIRE) / UpgradeLevels;
 		// At 0 upgrades the result is 0.18. At 23 it is 0.125.
-		float result = MIN_RATE_OF_FIRE - num * (float)GetUpgradeBought(getSelectedPlane(), Constant.Upgrades.FireSpeed);
-		return result;
+		return MIN_RATE_OF_FIRE - step * GetUpgradeBought(getSelectedPlane(), Constant.Upgrades.FireSpeed);
 	}
 
 	public static float getUpgradedAttack()
 	{
 		// Attack grows geometrically, not linearly. Each level multiplies it by (100 / 9)^(1/23),
 		// about 1.11, so 0 upgrades give 9 and 23 upgrades give 100.
-		float num = Mathf.Pow(MAX_Primary_Bullet_Attack / MIN_Primary_Bullet_Attack, 1f / UpgradeLevels);
-		float result = MIN_Primary_Bullet_Attack * Mathf.Pow(num, GetUpgradeBought(getSelectedPlane(), Constant.Upgrades.Attack));
-		return result;
+		float factor = Mathf.Pow(MAX_Primary_Bullet_Attack / MIN_Primary_Bullet_Attack, 1f / UpgradeLevels);
+		return MIN_Primary_Bullet_Attack * Mathf.Pow(factor, GetUpgradeBought(getSelectedPlane(), Constant.Upgrades.Attack));
 	}
 
 	public static void setTutorialPlayed()

@@ -39,10 +39,10 @@ public class ServerCallHandler : MonoBehaviour
             {
                 PrintMessageInLog("*IMEI* Not found, getting android id");
                 AndroidJavaClass actUnityClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-                AndroidJavaObject activity = ((AndroidJavaObject)actUnityClass).GetStatic<AndroidJavaObject>("currentActivity");
+                AndroidJavaObject activity = actUnityClass.GetStatic<AndroidJavaObject>("currentActivity");
                 var context = activity.Call<AndroidJavaObject>("getContentResolver");
                 var contextClass = new AndroidJavaClass("android.provider.Settings$Secure");
-                ServerConstants.IMEI_VALUE = ((AndroidJavaObject)contextClass).CallStatic<string>("getString", context, "android_id");
+                ServerConstants.IMEI_VALUE = contextClass.CallStatic<string>("getString", context, "android_id");
             }
             PrintMessageInLog("*IMEI* is " + ServerConstants.IMEI_VALUE);
         }
@@ -93,7 +93,7 @@ public class ServerCallHandler : MonoBehaviour
         try
         {
             Purchase tResponse = ServerConstants.GetValueFromJSON<Purchase>(purchaseData);
-            purchaseState = (int)tResponse.purchaseState;
+            purchaseState = tResponse.purchaseState;
             orderID = tResponse.orderId;
             sku = tResponse.productId;
         }
