@@ -103,7 +103,6 @@ public static class ServerConstants
     {
         string s = text;
 
-        s = text;
         var sb = new StringBuilder(s);
         var sb2 = new StringBuilder(s.Length);
         for (var i = 0; i < s.Length; i++)
@@ -124,7 +123,6 @@ public static class ServerConstants
     public static string GetDecryptedText(string text)
     {
         string s = text;
-        s = text;
         //create storage for the revers operation
         var sb = new StringBuilder(s);
         var sb2 = new StringBuilder(s.Length);

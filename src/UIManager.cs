@@ -63,10 +63,6 @@ public class UIManager : MonoBehaviour {
 		
 		Time.timeScale = 1;
 		
-		Screen newScreen = UIManager.Screen.None;
-		
-		Screen targetScreen = UIManager.Screen.None;
-		
 		if(MainMenu != null)
 		{
 			ShowTopbar();
@@ -75,7 +71,6 @@ public class UIManager : MonoBehaviour {
 		// If it's the main menu scene
 		if(MainMenu != null)
 		{
-			targetScreen = UIManager.Screen.MainMenu;
 			GotoMainMenu();
 		}
 		
