@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 17, 19 and 21-25: the SceneEp1 scene.</summary>
+/// <summary>The SceneEp1 scene.</summary>
 public class GameplayTests : TestBase
 {
 	static Transform T(string name) => Commands.Find(name).transform;
@@ -10,7 +10,7 @@ public class GameplayTests : TestBase
 	static bool Near(Vector3 a, Vector3 b) => Vector3.Distance(a, b) < 0.01f;
 
 	[Fact]
-	public void Job17_MissionResultPaysShowsItsNumbersLevelsUpOnAWinAndContinuesToTheLevels()
+	public void MissionResultPaysShowsItsNumbersLevelsUpOnAWinAndContinuesToTheLevels()
 	{
 		PreferenceManager.SetWorkshopTutorialComplete(1);
 		Scenes.Start("MainMenu");
@@ -30,7 +30,7 @@ public class GameplayTests : TestBase
 	}
 
 	[Fact]
-	public void Job19_PauseSlidesInAndStopsTheGameAndBackResumes()
+	public void PauseSlidesInAndStopsTheGameAndBackResumes()
 	{
 		Scenes.Start("SceneEp1");
 		Do("send PauseButton Press", "wait 1");
@@ -46,7 +46,7 @@ public class GameplayTests : TestBase
 	}
 
 	[Fact]
-	public void Job21_BossSplitsAfterFiveSecondsIntoPiecesOnTheirOwnPathsFiringSpirals()
+	public void BossSplitsAfterFiveSecondsIntoPiecesOnTheirOwnPathsFiringSpirals()
 	{
 		Scenes.Start("SceneEp1");
 		Do("wait 4.5");
@@ -64,7 +64,7 @@ public class GameplayTests : TestBase
 	}
 
 	[Fact]
-	public void Job22_HelicopterSpinsItsRotorsAndFollowsBehindTheTargetBankingIntoTheTurn()
+	public void HelicopterSpinsItsRotorsAndFollowsBehindTheTargetBankingIntoTheTurn()
 	{
 		Scenes.Start("SceneEp1");
 		Vector3 rotor = T("MainRotor").localEulerAngles, tail = T("RearRotor").localEulerAngles;
@@ -78,7 +78,7 @@ public class GameplayTests : TestBase
 	}
 
 	[Fact]
-	public void Job23_FlagsMoveThePlayerAndDestroyStartsFireDriftAndTheRotorMalfunction()
+	public void FlagsMoveThePlayerAndDestroyStartsFireDriftAndTheRotorMalfunction()
 	{
 		Scenes.Start("SceneEp1");
 		var player = T("Player");
@@ -98,7 +98,7 @@ public class GameplayTests : TestBase
 	}
 
 	[Fact]
-	public void Job24_TimerCountsDownFromTenInGameTimeUntilStopped()
+	public void TimerCountsDownFromTenInGameTimeUntilStopped()
 	{
 		Scenes.Start("SceneEp1");
 		var timer = Commands.Find("Timer").GetComponent<CustomTimerScript>();
@@ -114,7 +114,7 @@ public class GameplayTests : TestBase
 	}
 
 	[Fact]
-	public void Job25_FacebookLoginPostsTheScoreAndLevelThenTheShareButtonShows()
+	public void FacebookLoginPostsTheScoreAndLevelThenTheShareButtonShows()
 	{
 		Scenes.Start("SceneEp1");
 		Do("send UI GotoFailComplete 500 200 100 50 30 5 800 WIN", "wait 1");

@@ -1,13 +1,13 @@
 using System.Linq;
 using Xunit;
 
-/// <summary>Job 20: the Intro scene's cutscene, from its start to SceneEp1.</summary>
+/// <summary>The Intro scene's cutscene, from its start to SceneEp1.</summary>
 public class IntroTests : TestBase
 {
 	static float Alpha(string sprite) => Commands.Find(sprite).GetComponent<tk2dSprite>().color.a;
 
 	[Fact]
-	public void Job20_IntroFadesTypesItsMessagesWaitsForPlayThenTeleportsFadesOutAndStartsTheLevel()
+	public void IntroFadesTypesItsMessagesWaitsForPlayThenTeleportsFadesOutAndStartsTheLevel()
 	{
 		Scenes.Start("Intro");
 		Do("wait 2.2");

@@ -3,11 +3,11 @@ using System.Linq;
 using EngineHost;
 using Xunit;
 
-/// <summary>Jobs 4-8, 16, 18 and 29: the MainMenu scene's screens, purchases, arsenal and store.</summary>
+/// <summary>The MainMenu scene's screens, purchases, arsenal and store.</summary>
 public class MenuTests : TestBase
 {
 	[Fact]
-	public void Job04_MenuNavigationJumpsOnceOpensEachScreenGoesBackAndQuits()
+	public void MenuNavigationJumpsOnceOpensEachScreenGoesBackAndQuits()
 	{
 		PreferenceManager.SetWorkshopTutorialComplete(1);
 		PreferenceManager.SetJumpToLevelScreen(true);
@@ -34,7 +34,7 @@ public class MenuTests : TestBase
 	}
 
 	[Fact]
-	public void Job05_PromoButtonCountsDownThenHidesAndRefreshesTheStore()
+	public void PromoButtonCountsDownThenHidesAndRefreshesTheStore()
 	{
 		PreferenceManager.setOneTimeChopperOfferTried();
 		Scenes.Start("MainMenu");
@@ -52,7 +52,7 @@ public class MenuTests : TestBase
 	}
 
 	[Fact]
-	public void Job06_ShortOfMoneyOpensThePurchaseScreenOfThatCurrencyAndUnlocksNothing()
+	public void ShortOfMoneyOpensThePurchaseScreenOfThatCurrencyAndUnlocksNothing()
 	{
 		PreferenceManager.addCash(-1190);
 		Scenes.Start("MainMenu");
@@ -67,7 +67,7 @@ public class MenuTests : TestBase
 	}
 
 	[Fact]
-	public void Job07_InAppScreenBillsOffersTradesCashForCoinsAndCloses()
+	public void InAppScreenBillsOffersTradesCashForCoinsAndCloses()
 	{
 		PreferenceManager.addCoins(-25);
 		Scenes.Start("MainMenu");
@@ -87,7 +87,7 @@ public class MenuTests : TestBase
 	}
 
 	[Fact]
-	public void Job08_APaidOfferIsVerifiedThenCreditedOnTheScreen()
+	public void APaidOfferIsVerifiedThenCreditedOnTheScreen()
 	{
 		StartServer();
 		Billing.Paid = true;
@@ -98,7 +98,7 @@ public class MenuTests : TestBase
 	}
 
 	[Fact]
-	public void Job16_ConsumablesSpendTheirCurrencyRefillFuelAndSlideInThePurchaseScreen()
+	public void ConsumablesSpendTheirCurrencyRefillFuelAndSlideInThePurchaseScreen()
 	{
 		PreferenceManager.addCash(300);
 		Scenes.Start("MainMenu");
@@ -113,7 +113,7 @@ public class MenuTests : TestBase
 	}
 
 	[Fact]
-	public void Job18_LevelScreenScrollsShowsLocksAndStartsAnUnlockedLevel()
+	public void LevelScreenScrollsShowsLocksAndStartsAnUnlockedLevel()
 	{
 		PreferenceManager.SetLevel(3);
 		Scenes.Start("MainMenu");
@@ -128,7 +128,7 @@ public class MenuTests : TestBase
 	}
 
 	[Fact]
-	public void Job29_StoreStartsTheOfferShortOfGoldThenBuysAndSelectsHelicoptersTheWorkshopFollows()
+	public void StoreStartsTheOfferShortOfGoldThenBuysAndSelectsHelicoptersTheWorkshopFollows()
 	{
 		Scenes.Start("MainMenu");
 		Do("send UI GotoStore", "wait 1", "send Store BuyHeli KAWASAKI", "wait 1");

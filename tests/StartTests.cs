@@ -2,13 +2,13 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1-3 and 26: what the game does on its own from the MainMenu scene on.</summary>
+/// <summary>What the game does on its own from the MainMenu scene on.</summary>
 public class StartTests : TestBase
 {
 	int Lines(string text) => Log.ToString().Split('\n').Count(l => l.StartsWith(text));
 
 	[Fact]
-	public void Job01_AppStartClearsSavesSignsInAndStaysAcrossScenes()
+	public void AppStartClearsSavesSignsInAndStaysAcrossScenes()
 	{
 		PreferenceManager.SetLevel(3);
 		Scenes.ClearSaves = true;
@@ -27,7 +27,7 @@ public class StartTests : TestBase
 	}
 
 	[Fact]
-	public void Job02_ResumeAdWaits25SecondsThenShowsOnEveryOtherResume()
+	public void ResumeAdWaits25SecondsThenShowsOnEveryOtherResume()
 	{
 		Scenes.Start("MainMenu");
 		Do("pause", "resume", "wait 26");
@@ -37,7 +37,7 @@ public class StartTests : TestBase
 	}
 
 	[Fact]
-	public void Job03_AdNetworkInitsOpensOnEachResumeAndRequestsContent()
+	public void AdNetworkInitsOpensOnEachResumeAndRequestsContent()
 	{
 		Scenes.Start("MainMenu");
 		Assert.Equal(1, Lines("Upsight: init app token example-android-token"));
@@ -48,7 +48,7 @@ public class StartTests : TestBase
 	}
 
 	[Fact]
-	public void Job26_DeviceIdFallsBackToTheAndroidId()
+	public void DeviceIdFallsBackToTheAndroidId()
 	{
 		ServerConstants.IMEI_VALUE = null;
 		Scenes.Start("MainMenu");

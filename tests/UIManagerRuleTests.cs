@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>UIManager's rules: the promo label's hours (issue 5, item 1) and the back path over Pause and FailComplete.</summary>
+/// <summary>UIManager's rules: the promo label's hours and the back path over Pause and FailComplete.</summary>
 public class UIManagerRuleTests : TestBase
 {
 	[Fact]

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The workshop's rules: limits per helicopter, and the mends of its faults (issue 5, items 2-4 and 6; item 5's FIRST_UPGRADE is in Job06).</summary>
+/// <summary>The workshop's rules: limits per helicopter, the upgrade caps, the set achievement and the weapon preview.</summary>
 public class WorkshopRuleTests : TestBase
 {
 	bool Heroic => Log.ToString().Contains("Social: achievement ACHIEVEMENT_ID_HEROIC");

@@ -5,7 +5,7 @@ using P = PlayerPreferenceManager;
 using S = WorkshopUIManager.SlotType;
 using X = WorkshopUIManager.ExtraSlot;
 
-/// <summary>Jobs 10-15: the workshop of the MainMenu scene, opened and used as the user does.</summary>
+/// <summary>The workshop of the MainMenu scene, opened and used as the user does.</summary>
 public class WorkshopTests : TestBase
 {
 	/// <summary>The names of the weapons shown on that helicopter.</summary>
@@ -19,7 +19,7 @@ public class WorkshopTests : TestBase
 	}
 
 	[Fact]
-	public void Job10_WorkshopOpensOnTheCannonTabWithTheHelicopterItsWeaponsAndItsTabs()
+	public void WorkshopOpensOnTheCannonTabWithTheHelicopterItsWeaponsAndItsTabs()
 	{
 		PreferenceManager.SetSelectedHelicopter(2);
 		P.SetRocketBought(WorkshopUIManager.RocketType.STARTER);
@@ -41,7 +41,7 @@ public class WorkshopTests : TestBase
 	}
 
 	[Fact]
-	public void Job11_CannonIsBoughtWithGoldEquippedAndUpgradedWithCashToItsCap()
+	public void CannonIsBoughtWithGoldEquippedAndUpgradedWithCashToItsCap()
 	{
 		PreferenceManager.addCoins(175);
 		OpenWorkshop();
@@ -59,7 +59,7 @@ public class WorkshopTests : TestBase
 	}
 
 	[Fact]
-	public void Job12_TutorialGivesTheStarterPackFreeThenUpgradesItAndPasses()
+	public void TutorialGivesTheStarterPackFreeThenUpgradesItAndPasses()
 	{
 		OpenWorkshop("send Workshop SelectOption ROCKET");
 		Assert.True(On("RocketInfoPanel") && On("RocketPods1") && On("StarterPackHint") && !On("GoldIncrementHint"));
@@ -76,7 +76,7 @@ public class WorkshopTests : TestBase
 	}
 
 	[Fact]
-	public void Job13_BombIsBoughtTurningTheExtraSlotsIntoBombsEquippedAndUpgraded()
+	public void BombIsBoughtTurningTheExtraSlotsIntoBombsEquippedAndUpgraded()
 	{
 		PreferenceManager.SetSelectedHelicopter(1);
 		PreferenceManager.addCoins(175);
@@ -93,7 +93,7 @@ public class WorkshopTests : TestBase
 	}
 
 	[Fact]
-	public void Job14_ExtraSlotGetsABombInPlaceOfItsRocket()
+	public void ExtraSlotGetsABombInPlaceOfItsRocket()
 	{
 		PreferenceManager.SetSelectedHelicopter(3);
 		P.SetSelectedRocket(WorkshopUIManager.RocketType.STARTER);
@@ -110,7 +110,7 @@ public class WorkshopTests : TestBase
 	}
 
 	[Fact]
-	public void Job15_AchievementsUnlockForTheCannonSetTheFirstUpgradeAndTheCap()
+	public void AchievementsUnlockForTheCannonSetTheFirstUpgradeAndTheCap()
 	{
 		PreferenceManager.SetSelectedHelicopter(3);
 		PreferenceManager.SetCannonBought("1110");
